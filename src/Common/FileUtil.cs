@@ -133,7 +133,7 @@ namespace TorneVel.RollReport.Common
         /**
          * ローカルPCのユーザーのディレクトリのパスを返します
          */
-        public static String combinePathUser(string[] path)
+        public static String combinePathUser(params string[] path)
         {
             var r_path = new List<String>();
             r_path.Add(FileUtil.LOCAL_APPLICATION_DATA);

@@ -412,7 +412,7 @@ namespace TorneVel.RollReport.Excel
             {
                 if (xlsApplication == null)
                 {
-                    Type objExcelApp = Type.GetTypeFromProgID("Excel.Application");
+                    Type objExcelApp = Type.GetType("Excel.Application, Excel") ?? Type.GetTypeFromProgID("Excel.Application");
                     xlsApplication = Activator.CreateInstance(objExcelApp);
                 }
                 return xlsApplication;
