@@ -16,25 +16,21 @@ namespace Excel
         public bool Visible { get; set; }
         public bool ScreenUpdating { get; set; }
 
+        /// <summary>Nothing to close: each workbook lives only as long as its caller holds it.</summary>
         public void Quit()
         {
-            WorkBooks.list.Clear();
         }
     }
 
     public class Workbooks
     {
-        internal readonly List<Workbook> list = new List<Workbook>();
-
-        /// <summary>Only the file name and the read-only flag (the third argument) are taken.</summary>
+        /// <summary>Only the file name is used: the file is never written back, so the read-only flag (the third argument) changes nothing.</summary>
         public Workbook Open(string Filename, object p2 = null, object ReadOnly = null, object p4 = null, object p5 = null,
             object p6 = null, object p7 = null, object p8 = null, object p9 = null, object p10 = null,
             object p11 = null, object p12 = null, object p13 = null, object p14 = null, object p15 = null)
         {
             // ClosedXML keeps the stream for SaveAs, so it gets a copy in memory
-            var workbook = new Workbook(new XLWorkbook(new MemoryStream(File.ReadAllBytes(Filename))));
-            list.Add(workbook);
-            return workbook;
+            return new Workbook(new XLWorkbook(new MemoryStream(File.ReadAllBytes(Filename))));
         }
     }
 
