@@ -27,6 +27,11 @@ namespace MetroFramework.Controls
 
     public class MetroComboBox : ComboBox
     {
+        public MetroComboBox()
+        {
+            DropDownStyle = ComboBoxStyle.DropDownList;     // the real control is a list to pick from; nothing is typed or cleared
+        }
+
         public bool UseSelectable { get; set; }
     }
 
