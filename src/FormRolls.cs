@@ -529,7 +529,8 @@ namespace TorneVel.RollReport
         {
 
             // 日付とか区が変わったら、記録簿がある時だけ印刷ボタンを有効に
-            this.metroButtonPrint.Enabled = Report.exist(
+            // (no depot is selected after the first fetch of rolls failed, or when 更新 drops it)
+            this.metroButtonPrint.Enabled = this.SelectedBaseId != null && Report.exist(
                     login_id , this.metroDateTime.Value,
                     this.SelectedBaseName, this.SelectedBaseId.Value);
 
@@ -604,6 +605,9 @@ namespace TorneVel.RollReport
             }
 
 
+            // Without a selected depot there is no record book to create.
+            if (this.SelectedBaseId == null)
+                return;
 
             var baseName = this.SelectedBaseName;
             var baseId = this.SelectedBaseId.Value;
@@ -708,7 +712,8 @@ namespace TorneVel.RollReport
         private void metroButtonDir_Click(object sender , EventArgs e)
         {
 
-            Report.openDir(this.login_id, this.SelectedBaseName, this.SelectedBaseId.Value);
+            if (this.SelectedBaseId != null)
+                Report.openDir(this.login_id, this.SelectedBaseName, this.SelectedBaseId.Value);
 
         }
         #endregion

@@ -470,17 +470,17 @@ namespace TorneVel.RollReport.Excel
         {
             workbookList = new List<WorkBook>();
 
-            // Alerts are turned off so that Delete and similar calls run without waiting on a
-            // dialog. Reading or setting a property here starts the application through the lazy
-            // getter.
-            DisplayAlerts = false;
-            Visible = false;
-            ScreenUpdating = false;
-
-            // When the check fails, the application object is released here, because the caller
-            // never receives this instance and so cannot dispose it.
+            // When starting the application or the check fails, the application object is released
+            // here, because the caller never receives this instance and so cannot dispose it.
             try
             {
+                // Alerts are turned off so that Delete and similar calls run without waiting on a
+                // dialog. Reading or setting a property here starts the application through the lazy
+                // getter.
+                DisplayAlerts = false;
+                Visible = false;
+                ScreenUpdating = false;
+
                 // Accepts only major versions 14, 15 and 16 followed by a dot. "16.0" passes,
                 // while "12.0" and "160.0" fail.
                 if (!Regex.IsMatch(Version, @"^(14|15|16){1}\..*$"))
@@ -580,7 +580,9 @@ namespace TorneVel.RollReport.Excel
                     }
                     workbookList.Clear();
                 }
-                quit();
+                // Only a started application is told to quit: quit would start a new one.
+                if (xlsApplication != null)
+                    quit();
             }
             finally
             {

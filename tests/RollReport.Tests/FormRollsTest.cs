@@ -123,6 +123,26 @@ namespace TorneVel.RollReport.Tests
         }
 
         [Fact]
+        public void WithTheDepotGoneAfterUpdateTheDateCreateAndFolderLeaveItAlone()
+        {
+            var login_id = login(Service.roll(1, 1, "W1", today.AddHours(8), "出勤"));
+            var book = Report.getPath(login_id, today, "A営業所", 1);
+            FileUtil.createFileDirs(book);
+            System.IO.File.WriteAllText(book, "");
+            open(login_id);
+            Assert.True(find<Button>("metroButtonPrint").Enabled);
+            Service.rewrite(login_id, Service.depot(2, "B営業所", true), Service.check(2, false, false));
+            find<Button>("metroButtonUpdate").PerformClick();
+            Assert.Equal(-1, find<ComboBox>("metroComboBoxBase").SelectedIndex);
+
+            find<DateTimePicker>("metroDateTime").Value = today.AddDays(1);
+            find<Button>("metroButtonCreate").PerformClick();
+            find<Button>("metroButtonDir").PerformClick();
+
+            Assert.False(find<Button>("metroButtonPrint").Enabled);
+        }
+
+        [Fact]
         public void DivHeaderClickSortsAscendingThenDescending()
         {
             open(login(

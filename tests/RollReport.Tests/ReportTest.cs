@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using ClosedXML.Excel;
@@ -130,6 +131,50 @@ namespace TorneVel.RollReport.Tests
 
             Assert.False(sheet.Cell(1, 3).HasFormula);
             Assert.Equal(6.0, sheet.Cell(1, 3).GetDouble());
+        }
+
+        /// <summary>
+        /// In a domain whose folder holds no Excel, as on a machine without it: starting it fails as not
+        /// installed, and the finalizer of the instance that failed does not try to start Excel again.
+        /// </summary>
+        [Fact]
+        public void WithoutExcelStartingFailsAsNotInstalledOnce()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "rollreport-no-excel-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            foreach (var assembly in new[] { typeof(ExcelApplication).Assembly, typeof(ReportTest).Assembly, typeof(FactAttribute).Assembly })
+            {
+                var path = new Uri(assembly.CodeBase).LocalPath;
+                File.Copy(path, Path.Combine(dir, Path.GetFileName(path)));
+            }
+            var domain = AppDomain.CreateDomain("no-excel", null, new AppDomainSetup() { ApplicationBase = dir });
+
+            domain.DoCallBack(startExcel);
+
+            Assert.Equal(typeof(ExcelApplication.ExcelNotInstalledException).FullName, domain.GetData("error"));
+            Assert.Equal(1, domain.GetData("starts"));
+            AppDomain.Unload(domain);
+        }
+
+        private static void startExcel()
+        {
+            var starts = 0;
+            AppDomain.CurrentDomain.AssemblyResolve += (sender, e) =>
+            {
+                if (new AssemblyName(e.Name).Name == "Excel")
+                    AppDomain.CurrentDomain.SetData("starts", ++starts);
+                return null;
+            };
+            try
+            {
+                new ExcelApplication();
+            }
+            catch (Exception ex)
+            {
+                AppDomain.CurrentDomain.SetData("error", ex.GetType().FullName);
+            }
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
         }
 
         [Fact]
