@@ -15,13 +15,13 @@ namespace TorneVel.RollReport.Datas
         public DateTime Date { get; set; }
 
         /// <summary>
-        /// Weather of the first status-20 roll in list order, or "" when no such roll exists.
+        /// Weather of the first approved roll in list order, or "" when no such roll exists.
         /// </summary>
         public string WeatherS
         {
             get
             {
-                var rolls = Rolls.Where(roll => roll.Status == 20);
+                var rolls = Rolls.Where(roll => roll.Status == RollData.STATUS_COMMTED_APPROVAL);
                 if (rolls.Count() == 0)
                 {
                     return "";
@@ -72,14 +72,14 @@ namespace TorneVel.RollReport.Datas
 
         /// <summary>
         /// Tomorrow's rolls are merged in so later checks of a round that crosses midnight can join
-        /// their first check in filterRolls. Only status-20 rolls of this base are kept, in time
+        /// their first check in filterRolls. Only approved rolls of this base are kept, in time
         /// order.
         /// </summary>
         public void setRolls(Api.V3.list_check checks, Api.V3.list_roll rolls, Api.V3.list_roll rolls_tommorrow, int base_id)
         {
             this.Rolls = rolls.list.Concat(rolls_tommorrow.list)
                                    .Where(roll => roll.base_id == base_id)
-                                   .Where(roll => roll.status == 20)
+                                   .Where(roll => roll.status == RollData.STATUS_COMMTED_APPROVAL)
                                    .OrderBy(roll => roll.timestamp)
                                    .Select( roll =>
                 {
@@ -137,7 +137,7 @@ namespace TorneVel.RollReport.Datas
 
             // Ordering by worker and then roll id puts each driver's checks in sequence so rounds
             // can be cut by Div.
-            var rolls = this.Rolls.Where(roll => roll.Status == 20)
+            var rolls = this.Rolls.Where(roll => roll.Status == RollData.STATUS_COMMTED_APPROVAL)
                                   .OrderBy(roll => roll.WorkerId)
                                   .ThenBy(roll => roll.RollIdInt).ToList();
 
