@@ -478,8 +478,8 @@ namespace TorneVel.RollReport
 
             // The three health columns share one switch, health_opt.
             setMetroGridRollColumnsVisible(this.ColumnBodyTemperature , check.health_opt);
-            setMetroGridRollColumnsVisible(this.ColumnBodyPrressureTop , check.health_opt);
-            setMetroGridRollColumnsVisible(this.ColumnBodyPressureBottom , check.health_opt);
+            setMetroGridRollColumnsVisible(this.ColumnBloodPressureTop , check.health_opt);
+            setMetroGridRollColumnsVisible(this.ColumnBloodPressureBottom , check.health_opt);
 
             setMetroGridRollColumnsHeaderText(this.ColumnCheck01 , check.check_1);
             setMetroGridRollColumnsHeaderText(this.ColumnCheck02 , check.check_2);
@@ -861,8 +861,8 @@ namespace TorneVel.RollReport
         private DataGridViewTextBoxColumn ColumnWeather;
         private DataGridViewTextBoxColumn ColumnOrigin;
         private DataGridViewTextBoxColumn ColumnBodyTemperature;
-        private DataGridViewTextBoxColumn ColumnBodyPrressureTop;
-        private DataGridViewTextBoxColumn ColumnBodyPressureBottom;
+        private DataGridViewTextBoxColumn ColumnBloodPressureTop;
+        private DataGridViewTextBoxColumn ColumnBloodPressureBottom;
         private DataGridViewTextBoxColumn ColumnDestination;
 
         #endregion
@@ -912,8 +912,8 @@ namespace TorneVel.RollReport
             this.ColumnWeather = new DataGridViewTextBoxColumn();
             this.ColumnOrigin = new DataGridViewTextBoxColumn();
             this.ColumnBodyTemperature = new DataGridViewTextBoxColumn();
-            this.ColumnBodyPrressureTop = new DataGridViewTextBoxColumn();
-            this.ColumnBodyPressureBottom = new DataGridViewTextBoxColumn();
+            this.ColumnBloodPressureTop = new DataGridViewTextBoxColumn();
+            this.ColumnBloodPressureBottom = new DataGridViewTextBoxColumn();
             this.ColumnDestination = new DataGridViewTextBoxColumn();
             this.metroDateTime = new MetroDateTime();
             this.metroComboBoxBase = new MetroComboBox();
@@ -1068,8 +1068,8 @@ namespace TorneVel.RollReport
                 this.ColumnWeather,
                 this.ColumnOrigin,
                 this.ColumnBodyTemperature,
-                this.ColumnBodyPrressureTop,
-                this.ColumnBodyPressureBottom,
+                this.ColumnBloodPressureTop,
+                this.ColumnBloodPressureBottom,
                 this.ColumnDestination});
             this.tableLayoutPanel1.SetColumnSpan(this.metroGridRoll, 5);
             defaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
@@ -1347,23 +1347,23 @@ namespace TorneVel.RollReport
             this.ColumnBodyTemperature.ReadOnly = true;
             this.ColumnBodyTemperature.Width = 21;
             // 
-            // ColumnBodyPrressureTop
+            // ColumnBloodPressureTop
             // 
-            this.ColumnBodyPrressureTop.DataPropertyName = "BloodPressureTopS";
-            this.ColumnBodyPrressureTop.HeaderText = "血圧 上";
-            this.ColumnBodyPrressureTop.MinimumWidth = 8;
-            this.ColumnBodyPrressureTop.Name = "ColumnBodyPrressureTop";
-            this.ColumnBodyPrressureTop.ReadOnly = true;
-            this.ColumnBodyPrressureTop.Width = 38;
+            this.ColumnBloodPressureTop.DataPropertyName = "BloodPressureTopS";
+            this.ColumnBloodPressureTop.HeaderText = "血圧 上";
+            this.ColumnBloodPressureTop.MinimumWidth = 8;
+            this.ColumnBloodPressureTop.Name = "ColumnBloodPressureTop";
+            this.ColumnBloodPressureTop.ReadOnly = true;
+            this.ColumnBloodPressureTop.Width = 38;
             // 
-            // ColumnBodyPressureBottom
+            // ColumnBloodPressureBottom
             // 
-            this.ColumnBodyPressureBottom.DataPropertyName = "BloodPressureBottomS";
-            this.ColumnBodyPressureBottom.HeaderText = "血圧 下";
-            this.ColumnBodyPressureBottom.MinimumWidth = 8;
-            this.ColumnBodyPressureBottom.Name = "ColumnBodyPressureBottom";
-            this.ColumnBodyPressureBottom.ReadOnly = true;
-            this.ColumnBodyPressureBottom.Width = 38;
+            this.ColumnBloodPressureBottom.DataPropertyName = "BloodPressureBottomS";
+            this.ColumnBloodPressureBottom.HeaderText = "血圧 下";
+            this.ColumnBloodPressureBottom.MinimumWidth = 8;
+            this.ColumnBloodPressureBottom.Name = "ColumnBloodPressureBottom";
+            this.ColumnBloodPressureBottom.ReadOnly = true;
+            this.ColumnBloodPressureBottom.Width = 38;
             // 
             // ColumnDestination
             // 
