@@ -626,7 +626,7 @@ namespace TorneVel.RollReport
             }
 
 
-            var error_message = (string)null;
+            string error_message = null;
 
             using (var mb = new MessageBoxLoading(MessageBoxLoading.LoadingType.CreateReport))
             {

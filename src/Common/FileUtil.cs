@@ -82,7 +82,7 @@ namespace TorneVel.RollReport.Common
             {
                 return;
             }
-            DirectoryInfo dir_info = Directory.CreateDirectory(path);
+            Directory.CreateDirectory(path);
         }
 
         /**

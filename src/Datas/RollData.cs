@@ -283,7 +283,7 @@ namespace TorneVel.RollReport.Datas
                 {
                     return "-";
                 }
-                if (((bool)check))
+                if (check.Value)
                 {
                     return "〇";
                 }
